@@ -205,5 +205,7 @@ namespace UnityEngine
 		public static void SetInt(string key, int value) => SetString(key, value.ToString());
 
 		public static void Save() => File.WriteAllLines(file, prefs.Select(pair => pair.Key + "=" + pair.Value));
+
+		public static void DeleteAll() => prefs.Clear();
 	}
 }
