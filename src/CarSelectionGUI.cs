@@ -204,9 +204,9 @@ public class CarSelectionGUI : MonoBehaviour {
 	
 	public void Update ()
 	{
-		// Escape loads scene 2, the same scene as the Continue button.
+		// Escape (the back key) loads scene 0, the same scene as the Back button.
 		if(Input.GetKeyDown(KeyCode.Escape))
-			Application.LoadLevelAsync(2);		
+			Application.LoadLevelAsync(0);		
 
 	}
 }

@@ -160,15 +160,13 @@ public class Jobs
 	}
 
 	[Fact]
-	public void BackReturnsToTheMenuAndContinueOrEscapeAskForTheRace()
+	public void BackOrEscapeReturnToTheMenuAndContinueAsksForTheRace()
 	{
-		Assert.IsType<Menu>(Program.Frame(Program.Load(1), "click 100 600"));
-		foreach (var input in new[] { "click 1100 600", "key Escape" })
-		{
-			Printed();
-			Assert.Null(Program.Frame(Program.Load(1), input));
-			Assert.Contains("load level 2", Printed());
-		}
+		foreach (var input in new[] { "click 100 600", "key Escape" })
+			Assert.IsType<Menu>(Program.Frame(Program.Load(1), input));
+		Printed();
+		Assert.Null(Program.Frame(Program.Load(1), "click 1100 600"));
+		Assert.Contains("load level 2", Printed());
 	}
 
 	[Fact]
