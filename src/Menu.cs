@@ -33,7 +33,6 @@ public class Menu : MonoBehaviour
 
 	public AudioClip buttonClick;
 
-	[NonSerialized]
 	public static bool isQuit;
 
 	public GUISkin mySkin;
@@ -190,10 +189,5 @@ public class Menu : MonoBehaviour
 
 	public virtual void Main()
 	{
-	}
-
-	static Menu()
-	{
-		isQuit = false;
 	}
 }
